@@ -11,6 +11,7 @@ public class LevelTimerAndReward : MonoBehaviour {
 public static float _levelGivenTime;
 public int _levelGivenReward;
 public Text _showLeftTimeTxt;
+public GamePlayUIManager _gameController;
 
 float _takenTime;
 
@@ -26,6 +27,11 @@ float _takenTime;
 		string minut = ((int) _levelGivenTime / 60).ToString ("00");
 		string sec = ((int) _levelGivenTime % 60).ToString ("0"); 
 		_showLeftTimeTxt.text=minut+"  : "+sec;
+		// The countdown running below zero fails the race, once, as a crash does.
+		if(_levelGivenTime<0){
+			LevelFailedScript._levelFailed=true;
+			_gameController.TimeOutPanelActive();
+		}
 		}else if(_levelGivenTime<0){
 			_showLeftTimeTxt.text="0 : 0";
 		}
