@@ -52,6 +52,7 @@ public static class Scenes
     public static void MainMenu()
     {
         Sprite orange = Art<Sprite>("orange"), black = Art<Sprite>("black");
+        Obj("InputManager").AddComponent<InputManager>();
         GameObject canvas = Obj("Canvas");
         GameObject menu = Obj("MenuPanel", canvas);
         GameObject garage = Obj("GaragePanel", canvas);
@@ -136,7 +137,6 @@ public static class Scenes
         ui._myVolumnSlider = volume;
         ui._loadingScreen = loading;
 
-        Obj("InputManager").AddComponent<InputManager>();
         GameObject camera = Obj("MenuCamera");
         camera.AddComponent<Camera>();
         camera.transform.eulerAngles = new Vector3(10, 0, 0);
