@@ -53,7 +53,7 @@ public class CameraFollowRotate : MonoBehaviour
         }
         else
         {
-            transform.position = target.position + _tempOffest;
+            transform.position = target.position + offsetPosition;
         }
 
         if (lookAt)

@@ -19,7 +19,7 @@ public class EnemyHealthReduce : MonoBehaviour {
 	public void ReduceEnemyHealth(){
 		detactHit++;
 		_healthFillBar.fillAmount=(maxHit-detactHit)/maxHit;
-		if(detactHit>3){
+		if(detactHit>=maxHit){
 		Destroy(gameObject);
 		_totalDestroy++;
 			// Completion fires once, when the fifth car is destroyed and no other outcome has been

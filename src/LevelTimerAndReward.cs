@@ -82,8 +82,9 @@ float _takenTime;
 			
 			}
 		}else if(PlayerPrefs.GetInt("CARREAR_ACTIVE")==1){
-			// Career races assign no time or reward here, so earlier static time values stay in
-			// place.
+			// Career races get no time or reward; the static time is cleared so no earlier race's
+			// countdown runs on.
+			_levelGivenTime=0;
 			switch(PlayerPrefs.GetInt("SELECTED_CARREAR_RACE")){
 				case 1:
 				break;

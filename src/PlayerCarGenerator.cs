@@ -22,7 +22,7 @@ if(PlayerPrefs.GetInt("SELECTED_CAR")==0 ){
 }
 	lastKnownRot.x=0;
 	lastKnownRot.z=0;
-	lastKnownRot.y=90f;
+	lastKnownRot=Quaternion.Euler(0,90f,0);
 	// SELECTED_CAR is 1-based; the list index is one lower.
 	car_no=PlayerPrefs.GetInt("SELECTED_CAR")-1;
 	// Spawning in Awake lets Start on any object find the car.

@@ -255,6 +255,7 @@ public class JobTests
     {
         Chase(2);
         Near(new Vector3(0, 1, 10), Get(Car).transform.position);
+        Near(new Vector3(0, 90, 0), Get(Car).transform.eulerAngles);
         Assert.Equal("Env2,RivalPath,ChasePoint2,Rival1", OnlyOn(new[] { "Env1", "Env2", "RivalPath", "RivalPath6", "Chase4CheckPoints", "ChasePoint1", "ChasePoint2", "Rival1" }));
         Chase(4);
         Assert.Equal("Env3,Chase4CheckPoints,ChasePoint4", OnlyOn(new[] { "Env3", "Chase4CheckPoints", "ChasePoint4", "RivalPath", "Rival1" }));
@@ -265,6 +266,8 @@ public class JobTests
     {
         Chase(1, "wait 2");
         Assert.Equal("14  : 57", Text("TimeText"));
+        Do("click GamePlayUIManager.GoToHome", "wait 0.1", "click UIManager.CarrearPanelActive", "click CarrearRaceSelection.CarrearRaceSelectionFunction 1", "click CarrearRaceSelection.LoadCarrearRace", "wait 2");
+        Assert.Equal(0, LevelTimerAndReward._levelGivenTime);
     }
 
     [Fact]
@@ -311,13 +314,13 @@ public class JobTests
     public void RivalsFallAfterTheirHitsAndTheFifthCompletesTheRace()
     {
         Chase(2);
-        Hits("trigger " + Car + " Rival1", 3);
-        Assert.Equal(0, Image("RivalHealth").fillAmount);
+        Hits("trigger " + Car + " Rival1", 2);
+        Assert.Equal(1 / 3f, Image("RivalHealth").fillAmount, 3);
         Do("trigger " + Car + " Rival1");
         Assert.Equal("Rival2", OnlyOn(new[] { "Rival1", "Rival2" }));
-        for (int i = 2; i <= 4; i++) Hits("trigger " + Car + " Rival" + i, 4);
+        for (int i = 2; i <= 4; i++) Hits("trigger " + Car + " Rival" + i, 3);
         Assert.Equal("GamePlayPanel", OnlyOn(RacePanels));
-        Hits("trigger " + Car + " Rival5", 4);
+        Hits("trigger " + Car + " Rival5", 3);
         Assert.Equal("CompletePanel", OnlyOn(RacePanels));
     }
 
@@ -363,9 +366,9 @@ public class JobTests
     public void FollowCameraEasesBehindTheCarAndSwapsToTheDriver()
     {
         Chase(1, "wait 2");
-        Assert.InRange(Get("MainCamera").transform.position.z, 10.1f, 13f);
+        Assert.InRange(Get("MainCamera").transform.position.x, -3.4f, -0.1f);
         Do("wait 3");
-        Near(new Vector3(0, 2.1f, 13.5f), Get("MainCamera").transform.position);
+        Near(new Vector3(-3.5f, 2.1f, 10), Get("MainCamera").transform.position);
         Do("click CameraFollowRotate.CameraExchangeFunction", "wait 3");
         Near(Get("DriverSeat").transform.position, Get("MainCamera").transform.position);
     }
