@@ -9,7 +9,7 @@ public class CameraController : MonoBehaviour
     [SerializeField][Range(0,1)]
     private float _lerpRate;
     private float _xRotation;
-    private float _yYRotation;
+    private float _yRotation;
     // Use this for initialization
     void Start()
     {
@@ -22,9 +22,9 @@ public class CameraController : MonoBehaviour
         // The spin decays toward zero before it is applied. At _lerpRate 0 it never fades, and at
         // 1 it is zeroed before use, so input has no effect.
         _xRotation = Mathf.Lerp(_xRotation, 0, _lerpRate);
-        _yYRotation = Mathf.Lerp(_yYRotation, 0, _lerpRate);
-        _yYRotation = 0;
-        transform.eulerAngles += new Vector3(0, _xRotation, -_yYRotation);
+        _yRotation = Mathf.Lerp(_yRotation, 0, _lerpRate);
+        _yRotation = 0;
+        transform.eulerAngles += new Vector3(0, _xRotation, -_yRotation);
     }
 
     private void OnDestroy()
@@ -36,6 +36,6 @@ public class CameraController : MonoBehaviour
     private void Rotate(float xMovement,float yMovement)
     {
         _xRotation = _xRotation + xMovement;
-        _yYRotation = _yYRotation + yMovement;
+        _yRotation = _yRotation + yMovement;
     }
 }
