@@ -20,13 +20,11 @@ void Awake (){
 if(PlayerPrefs.GetInt("SELECTED_CAR")==0 ){
 	PlayerPrefs.SetInt("SELECTED_CAR",1);
 }
-	lastKnownRot.x=0;
-	lastKnownRot.z=0;
 	lastKnownRot=Quaternion.Euler(0,90f,0);
 	// SELECTED_CAR is 1-based; the list index is one lower.
 	car_no=PlayerPrefs.GetInt("SELECTED_CAR")-1;
 	// Spawning in Awake lets Start on any object find the car.
-	_newVhicle=Instantiate(_AllPlayerCar[car_no].gameObject,_myInsPoint.transform.position+Vector3.up,lastKnownRot);
+	_newVhicle=Instantiate(_AllPlayerCar[car_no],_myInsPoint.transform.position+Vector3.up,lastKnownRot);
 }
 	
 	void Start () {
