@@ -45,7 +45,6 @@ namespace UnityEngine
             Host.roots.Add(this);
         }
 
-        public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
         public bool activeInHierarchy
         {
