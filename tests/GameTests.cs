@@ -8,9 +8,9 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each job of the game played from the start on typed lines, as a player would, from empty
+// Each part of the game played from the start on typed lines, as a player would, from empty
 // PlayerPrefs.
-public class JobTests
+public class GameTests
 {
     const string Car = "PlayerCar1(Clone)";
     static readonly string[] Panels = { "MenuPanel", "GaragePanel", "SettingPanel", "ExitPanel", "ChasePanel", "CarrerPanel" };
